@@ -1,4 +1,5 @@
 using GalreDor.Class;
+using Microsoft.Win32;
 using System;
 using System.Globalization;
 using System.IO;
@@ -58,6 +59,25 @@ namespace GalreDor.Tests
             long available = Core.GetAvailablePhysicalMemory() * 1024;
             Assert.True(total > 0);
             Assert.InRange(available, 1, total);
+        }
+
+        // The test command points MONO_REGISTRY_PATH at an empty folder, so LocalMachine is this test's own.
+        [Fact]
+        public void WindowsVersionReadsTheRegistry()
+        {
+            const string path = "SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion";
+            string bits = Environment.Is64BitOperatingSystem ? "x64" : "x86";
+            Registry.LocalMachine.DeleteSubKeyTree(path, false);
+            Assert.Equal("", Core.GetWindowsVersion());
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(path))
+            {
+                key.SetValue("CurrentVersion", "6.3");
+                key.SetValue("CurrentBuild", "9600");
+                Assert.Equal("8.1 " + bits + " (9600)", Core.GetWindowsVersion());
+                key.SetValue("CurrentMajorVersionNumber", 10, RegistryValueKind.DWord);
+                key.SetValue("CurrentBuild", "19045");
+                Assert.Equal("10 " + bits + " (19045)", Core.GetWindowsVersion());
+            }
         }
     }
 }
